@@ -108,6 +108,14 @@ internal sealed partial class MyProject
         }
 
         [global::System.Diagnostics.DebuggerHiddenAttribute()]
+        private void Dispose__Instance__<T>(ref T instance)
+            where T : global::System.Windows.Forms.Form
+        {
+            instance.Dispose();
+            instance = null;
+        }
+
+        [global::System.Diagnostics.DebuggerHiddenAttribute()]
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
         public MyForms()
             : base()
