@@ -89,7 +89,7 @@ namespace wmTextEditor
          // on a control that can be created.
          int curentValue = GetWindowLong(c.Handle, GWL_EXSTYLE);
          if (p_isRTL)
-            curentValue = WS_EX_LAYOUTRTL;
+            curentValue |= WS_EX_LAYOUTRTL;
          SetWindowLong(c.Handle, GWL_EXSTYLE, curentValue);
          c.Invalidate();
       }
@@ -410,6 +410,7 @@ namespace wmTextEditor
                   s.Close();
                   txtTextg.Text = "";
                   strCurrentFileName = "";
+                  boolMustSave = false;
                }
                else
                {
@@ -421,6 +422,7 @@ namespace wmTextEditor
                   s.Close();
                   txtTextg.Text = "";
                   strCurrentFileName = "";
+                  boolMustSave = false;
                }
             }
             else
@@ -436,14 +438,15 @@ namespace wmTextEditor
          {
             txtTextg.Text = "";
             strCurrentFileName = "";
+            boolMustSave = false;
          }
 
 
       }
 
       /// <summary>
-      /// Any change, including text loaded from a file or cleared by New, marks the document as
-      /// needing a save.
+      /// Any change, including text loaded from a file, marks the document as needing a save; New
+      /// resets the flag after clearing the text.
       /// </summary>
       private void txtTextg_TextChanged(object sender, EventArgs e)
       {

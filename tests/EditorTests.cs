@@ -19,6 +19,9 @@ public class EditorTests : IDisposable
    [DllImport("coredll.dll")]
    static extern int GetWindowLong(IntPtr hWnd, int cmd);
 
+   [DllImport("coredll.dll")]
+   static extern int SetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong);
+
    readonly Queue<Action<Form>> answers = new();
    readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
@@ -94,6 +97,11 @@ public class EditorTests : IDisposable
             f.MenuItem2.MenuItems.Cast<MenuItem>().Select(m => m.Text));
          Assert.True(f.txtTextg.Visible);
          Assert.Equal(frmMain.WS_EX_LAYOUTRTL, GetWindowLong(f.txtTextg.Handle, frmMain.GWL_EXSTYLE));
+
+         const int WS_EX_CLIENTEDGE = 0x200;
+         SetWindowLong(f.txtTextg.Handle, frmMain.GWL_EXSTYLE, WS_EX_CLIENTEDGE);
+         f.SetControlDirection(f.txtTextg, true);
+         Assert.Equal(WS_EX_CLIENTEDGE | frmMain.WS_EX_LAYOUTRTL, GetWindowLong(f.txtTextg.Handle, frmMain.GWL_EXSTYLE));
       });
    }
 
