@@ -410,7 +410,6 @@ namespace wmTextEditor
                   s.Close();
                   txtTextg.Text = "";
                   strCurrentFileName = "";
-                  boolMustSave = false;
                }
                else
                {
@@ -422,7 +421,6 @@ namespace wmTextEditor
                   s.Close();
                   txtTextg.Text = "";
                   strCurrentFileName = "";
-                  boolMustSave = false;
                }
             }
             else
@@ -438,8 +436,10 @@ namespace wmTextEditor
          {
             txtTextg.Text = "";
             strCurrentFileName = "";
-            boolMustSave = false;
          }
+         // Every way that reaches here has cleared the text, which set the flag through
+         // TextChanged; the cleared document has nothing to save.
+         boolMustSave = false;
 
 
       }
