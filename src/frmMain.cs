@@ -99,7 +99,7 @@ namespace wmTextEditor
       /// </summary>
       private void frmMain_Load(object sender, EventArgs e)
       {
-         SetControlDirection(this.txtTextg, true);
+         SetControlDirection(this.txtText, true);
       }
       public frmMain()
       {
@@ -115,25 +115,25 @@ namespace wmTextEditor
       /// Assigning this property moves the TextChanged handler from the old box to the new one, so
       /// replacing the control keeps change tracking.
       /// </summary>
-      internal virtual TextBox txtTextg
+      internal virtual TextBox txtText
       {
          [DebuggerNonUserCode]
          get
          {
-            return _txtTextg;
+            return _txtText;
          }
          [DebuggerNonUserCode, MethodImpl(MethodImplOptions.Synchronized)]
          set
          {
-            System.EventHandler value2 = new EventHandler(this.txtTextg_TextChanged);
-            if (_txtTextg != null)
+            System.EventHandler value2 = new EventHandler(this.txtText_TextChanged);
+            if (_txtText != null)
             {
-               _txtTextg.TextChanged -= value2;
+               _txtText.TextChanged -= value2;
             }
-            this._txtTextg = value;
-            if (_txtTextg != null)
+            this._txtText = value;
+            if (_txtText != null)
             {
-               _txtTextg.TextChanged += value2;
+               _txtText.TextChanged += value2;
             }
          }
       }
@@ -330,7 +330,7 @@ namespace wmTextEditor
          this.MenuItem4 = new System.Windows.Forms.MenuItem();
          this.MenuItem5 = new System.Windows.Forms.MenuItem();
          this.MenuItem6 = new System.Windows.Forms.MenuItem();
-         this.txtTextg = new System.Windows.Forms.TextBox();
+         this.txtText = new System.Windows.Forms.TextBox();
          this.SaveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
          this.OpenFileDialog1 = new System.Windows.Forms.OpenFileDialog();
          this.SuspendLayout();
@@ -353,17 +353,17 @@ namespace wmTextEditor
          this.MenuItem5.Text = "درباره";
          //MenuItem6
          this.MenuItem6.Text = "خروج";
-         //txtTextg
-         this.txtTextg.AcceptsReturn = true;
-         this.txtTextg.AcceptsTab = true;
-         this.txtTextg.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-         this.txtTextg.Font = new System.Drawing.Font("Tahoma", 11F, System.Drawing.FontStyle.Regular);
-         this.txtTextg.Location = new System.Drawing.Point(3, 3);
-         this.txtTextg.Multiline = true;
-         this.txtTextg.Name = "txtTextg";
-         this.txtTextg.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-         this.txtTextg.Size = new System.Drawing.Size(474, 530);
-         this.txtTextg.TabIndex = 1;
+         //txtText
+         this.txtText.AcceptsReturn = true;
+         this.txtText.AcceptsTab = true;
+         this.txtText.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+         this.txtText.Font = new System.Drawing.Font("Tahoma", 11F, System.Drawing.FontStyle.Regular);
+         this.txtText.Location = new System.Drawing.Point(3, 3);
+         this.txtText.Multiline = true;
+         this.txtText.Name = "txtText";
+         this.txtText.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+         this.txtText.Size = new System.Drawing.Size(474, 530);
+         this.txtText.TabIndex = 1;
          //SaveFileDialog1
          this.SaveFileDialog1.Filter = "TextFile|*.txt";
          //OpenFileDialog1
@@ -374,7 +374,7 @@ namespace wmTextEditor
          this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
          this.AutoScroll = true;
          this.ClientSize = new System.Drawing.Size(480, 536);
-         this.Controls.Add(this.txtTextg);
+         this.Controls.Add(this.txtText);
          this.Font = new System.Drawing.Font("Tahoma", 11F, System.Drawing.FontStyle.Regular);
          this.Location = new System.Drawing.Point(0, 52);
          this.Menu = this.mainMenu1;
@@ -406,9 +406,9 @@ namespace wmTextEditor
                if (Operators.CompareString(strCurrentFileName, "", false) != 0)
                {
                   StreamWriter s = new StreamWriter(strCurrentFileName, false, System.Text.Encoding.Unicode);
-                  s.Write(txtTextg.Text);
+                  s.Write(txtText.Text);
                   s.Close();
-                  txtTextg.Text = "";
+                  txtText.Text = "";
                   strCurrentFileName = "";
                }
                else
@@ -417,15 +417,15 @@ namespace wmTextEditor
                   if (SaveFileDialog1.ShowDialog() == DialogResult.Cancel)
                      return;
                   StreamWriter s = new StreamWriter(SaveFileDialog1.FileName, false, System.Text.Encoding.Unicode);
-                  s.Write(txtTextg.Text);
+                  s.Write(txtText.Text);
                   s.Close();
-                  txtTextg.Text = "";
+                  txtText.Text = "";
                   strCurrentFileName = "";
                }
             }
             else
             {
-               txtTextg.Text = "";
+               txtText.Text = "";
                strCurrentFileName = "";
                // Must follow clearing the text: setting Text to empty raises TextChanged, which
                // would set the flag to true again.
@@ -434,7 +434,7 @@ namespace wmTextEditor
          }
          else
          {
-            txtTextg.Text = "";
+            txtText.Text = "";
             strCurrentFileName = "";
          }
          // Every way that reaches here has cleared the text, which set the flag through
@@ -448,7 +448,7 @@ namespace wmTextEditor
       /// Any change, including text loaded from a file, marks the document as needing a save; New
       /// resets the flag after clearing the text.
       /// </summary>
-      private void txtTextg_TextChanged(object sender, EventArgs e)
+      private void txtText_TextChanged(object sender, EventArgs e)
       {
          boolMustSave = true;
       }
@@ -460,7 +460,7 @@ namespace wmTextEditor
          // Files are read as UTF-16, matching how Save writes them; a file in another encoding is
          // decoded as UTF-16 anyway.
          StreamReader s = new StreamReader(OpenFileDialog1.FileName, System.Text.Encoding.Unicode);
-         txtTextg.Text = s.ReadToEnd();
+         txtText.Text = s.ReadToEnd();
          s.Close();
          // Recorded only after a successful read, so a failed open keeps the previous file name.
          strCurrentFileName = OpenFileDialog1.FileName;
@@ -481,7 +481,7 @@ namespace wmTextEditor
          }
          // false means overwrite: the file is replaced, not appended to.
          StreamWriter s = new StreamWriter(strCurrentFileName, false, System.Text.Encoding.Unicode);
-         s.Write(txtTextg.Text);
+         s.Write(txtText.Text);
          s.Close();
 
          boolMustSave = false;

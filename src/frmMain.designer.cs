@@ -12,8 +12,8 @@ namespace wmTextEditor
       private IContainer components;
 
       private MainMenu mainMenu1;
-      [AccessedThroughProperty("txtTextg")]
-      private TextBox _txtTextg;
+      [AccessedThroughProperty("txtText")]
+      private TextBox _txtText;
 
       [AccessedThroughProperty("MenuItem1")]
       private MenuItem _MenuItem1;

@@ -95,13 +95,13 @@ public class EditorTests : IDisposable
          Assert.Equal(new[] { "ذخیره", "منو" }, f.Menu.MenuItems.Cast<MenuItem>().Select(m => m.Text));
          Assert.Equal(new[] { "جدید", "بازکردن", "درباره", "خروج" },
             f.MenuItem2.MenuItems.Cast<MenuItem>().Select(m => m.Text));
-         Assert.True(f.txtTextg.Visible);
-         Assert.Equal(frmMain.WS_EX_LAYOUTRTL, GetWindowLong(f.txtTextg.Handle, frmMain.GWL_EXSTYLE));
+         Assert.True(f.txtText.Visible);
+         Assert.Equal(frmMain.WS_EX_LAYOUTRTL, GetWindowLong(f.txtText.Handle, frmMain.GWL_EXSTYLE));
 
          const int WS_EX_CLIENTEDGE = 0x200;
-         SetWindowLong(f.txtTextg.Handle, frmMain.GWL_EXSTYLE, WS_EX_CLIENTEDGE);
-         f.SetControlDirection(f.txtTextg, true);
-         Assert.Equal(WS_EX_CLIENTEDGE | frmMain.WS_EX_LAYOUTRTL, GetWindowLong(f.txtTextg.Handle, frmMain.GWL_EXSTYLE));
+         SetWindowLong(f.txtText.Handle, frmMain.GWL_EXSTYLE, WS_EX_CLIENTEDGE);
+         f.SetControlDirection(f.txtText, true);
+         Assert.Equal(WS_EX_CLIENTEDGE | frmMain.WS_EX_LAYOUTRTL, GetWindowLong(f.txtText.Handle, frmMain.GWL_EXSTYLE));
       });
    }
 
@@ -111,7 +111,7 @@ public class EditorTests : IDisposable
       string path = PathOf("save.txt");
       Run(f =>
       {
-         f.txtTextg.Text = "سلام";
+         f.txtText.Text = "سلام";
          Answer("Cancel");
          f.MenuItem1.PerformClick();
          Assert.Empty(Directory.GetFiles(folder));
@@ -121,7 +121,7 @@ public class EditorTests : IDisposable
          Assert.Equal(new byte[] { 0xFF, 0xFE }, File.ReadAllBytes(path).Take(2));
          Assert.Equal("سلام", Read(path));
 
-         f.txtTextg.Text = "دنیا";
+         f.txtText.Text = "دنیا";
          f.MenuItem1.PerformClick();
          Assert.Equal("دنیا", Read(path));
       });
@@ -134,16 +134,16 @@ public class EditorTests : IDisposable
       File.WriteAllText(path, "خط یک\r\nخط دو", Encoding.Unicode);
       Run(f =>
       {
-         f.txtTextg.Text = "پیشین";
+         f.txtText.Text = "پیشین";
          Answer("Cancel");
          f.MenuItem4.PerformClick();
-         Assert.Equal("پیشین", f.txtTextg.Text);
+         Assert.Equal("پیشین", f.txtText.Text);
 
          Answer("Open", path);
          f.MenuItem4.PerformClick();
-         Assert.Equal("خط یک\r\nخط دو", f.txtTextg.Text);
+         Assert.Equal("خط یک\r\nخط دو", f.txtText.Text);
 
-         f.txtTextg.Text = "تازه";
+         f.txtText.Text = "تازه";
          f.MenuItem1.PerformClick();
          Assert.Equal("تازه", Read(path));
       });
@@ -155,24 +155,24 @@ public class EditorTests : IDisposable
       string path = PathOf("new.txt");
       Run(f =>
       {
-         f.txtTextg.Text = "یک";
+         f.txtText.Text = "یک";
          Answer("Save", path);
          f.MenuItem1.PerformClick();
          f.MenuItem3.PerformClick();
-         Assert.Equal("", f.txtTextg.Text);
+         Assert.Equal("", f.txtText.Text);
 
          Answer("Open", path);
          f.MenuItem4.PerformClick();
-         f.txtTextg.Text = "دو";
+         f.txtText.Text = "دو";
          Answer("Yes");
          f.MenuItem3.PerformClick();
          Assert.Equal("دو", Read(path));
-         Assert.Equal("", f.txtTextg.Text);
+         Assert.Equal("", f.txtText.Text);
 
-         f.txtTextg.Text = "سه";
+         f.txtText.Text = "سه";
          Answer("No");
          f.MenuItem3.PerformClick();
-         Assert.Equal("", f.txtTextg.Text);
+         Assert.Equal("", f.txtText.Text);
          Assert.Equal("دو", Read(path));
       });
    }
@@ -183,18 +183,18 @@ public class EditorTests : IDisposable
       string path = PathOf("unsaved.txt");
       Run(f =>
       {
-         f.txtTextg.Text = "چهار";
+         f.txtText.Text = "چهار";
          Answer("Yes");
          Answer("Cancel");
          f.MenuItem3.PerformClick();
-         Assert.Equal("چهار", f.txtTextg.Text);
+         Assert.Equal("چهار", f.txtText.Text);
          Assert.Empty(Directory.GetFiles(folder));
 
          Answer("Yes");
          Answer("Save", path);
          f.MenuItem3.PerformClick();
          Assert.Equal("چهار", Read(path));
-         Assert.Equal("", f.txtTextg.Text);
+         Assert.Equal("", f.txtText.Text);
       });
    }
 
