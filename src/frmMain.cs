@@ -87,10 +87,10 @@ namespace wmTextEditor
       {
          // Reading Handle creates the native window if it does not exist yet, so this only works
          // on a control that can be created.
-         int curentValue = GetWindowLong(c.Handle, GWL_EXSTYLE);
+         int currentValue = GetWindowLong(c.Handle, GWL_EXSTYLE);
          if (p_isRTL)
-            curentValue |= WS_EX_LAYOUTRTL;
-         SetWindowLong(c.Handle, GWL_EXSTYLE, curentValue);
+            currentValue |= WS_EX_LAYOUTRTL;
+         SetWindowLong(c.Handle, GWL_EXSTYLE, currentValue);
          c.Invalidate();
       }
       /// <summary>
@@ -125,15 +125,15 @@ namespace wmTextEditor
          [DebuggerNonUserCode, MethodImpl(MethodImplOptions.Synchronized)]
          set
          {
-            System.EventHandler value2 = new EventHandler(this.txtText_TextChanged);
+            System.EventHandler handler = new EventHandler(this.txtText_TextChanged);
             if (_txtText != null)
             {
-               _txtText.TextChanged -= value2;
+               _txtText.TextChanged -= handler;
             }
             this._txtText = value;
             if (_txtText != null)
             {
-               _txtText.TextChanged += value2;
+               _txtText.TextChanged += handler;
             }
          }
       }
@@ -151,15 +151,15 @@ namespace wmTextEditor
          [DebuggerNonUserCode, MethodImpl(MethodImplOptions.Synchronized)]
          set
          {
-            System.EventHandler value2 = new EventHandler(this.MenuItem1_Click);
+            System.EventHandler handler = new EventHandler(this.MenuItem1_Click);
             if (_MenuItem1 != null)
             {
-               _MenuItem1.Click -= value2;
+               _MenuItem1.Click -= handler;
             }
             this._MenuItem1 = value;
             if (_MenuItem1 != null)
             {
-               _MenuItem1.Click += value2;
+               _MenuItem1.Click += handler;
             }
          }
       }
@@ -191,15 +191,15 @@ namespace wmTextEditor
          [DebuggerNonUserCode, MethodImpl(MethodImplOptions.Synchronized)]
          set
          {
-            System.EventHandler value2 = new EventHandler(this.MenuItem3_Click);
+            System.EventHandler handler = new EventHandler(this.MenuItem3_Click);
             if (_MenuItem3 != null)
             {
-               _MenuItem3.Click -= value2;
+               _MenuItem3.Click -= handler;
             }
             this._MenuItem3 = value;
             if (_MenuItem3 != null)
             {
-               _MenuItem3.Click += value2;
+               _MenuItem3.Click += handler;
             }
          }
       }
@@ -214,15 +214,15 @@ namespace wmTextEditor
          [DebuggerNonUserCode, MethodImpl(MethodImplOptions.Synchronized)]
          set
          {
-            System.EventHandler value2 = new EventHandler(this.MenuItem4_Click);
+            System.EventHandler handler = new EventHandler(this.MenuItem4_Click);
             if (_MenuItem4 != null)
             {
-               _MenuItem4.Click -= value2;
+               _MenuItem4.Click -= handler;
             }
             this._MenuItem4 = value;
             if (_MenuItem4 != null)
             {
-               _MenuItem4.Click += value2;
+               _MenuItem4.Click += handler;
             }
          }
       }
@@ -237,15 +237,15 @@ namespace wmTextEditor
          [DebuggerNonUserCode, MethodImpl(MethodImplOptions.Synchronized)]
          set
          {
-            System.EventHandler value2 = new EventHandler(this.MenuItem5_Click);
+            System.EventHandler handler = new EventHandler(this.MenuItem5_Click);
             if (_MenuItem5 != null)
             {
-               _MenuItem5.Click -= value2;
+               _MenuItem5.Click -= handler;
             }
             this._MenuItem5 = value;
             if (_MenuItem5 != null)
             {
-               _MenuItem5.Click += value2;
+               _MenuItem5.Click += handler;
             }
          }
       }
@@ -260,15 +260,15 @@ namespace wmTextEditor
          [DebuggerNonUserCode, MethodImpl(MethodImplOptions.Synchronized)]
          set
          {
-            System.EventHandler value2 = new EventHandler(this.MenuItem6_Click);
+            System.EventHandler handler = new EventHandler(this.MenuItem6_Click);
             if (_MenuItem6 != null)
             {
-               _MenuItem6.Click -= value2;
+               _MenuItem6.Click -= handler;
             }
             this._MenuItem6 = value;
             if (_MenuItem6 != null)
             {
-               _MenuItem6.Click += value2;
+               _MenuItem6.Click += handler;
             }
          }
       }
