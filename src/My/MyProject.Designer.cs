@@ -14,13 +14,13 @@ internal sealed partial class MyProject
         {
             get
             {
-                if (string.IsNullOrEmpty(SyncObject))
+                if (string.IsNullOrEmpty(m_SlotName))
                 {
                     var random = new global::System.Random();
-                    SyncObject = string.Format(global::System.Globalization.CultureInfo.CurrentCulture, "{0}.Microsoft.VisualBasic.CompilerServices.ProjectData", random.Next());
+                    m_SlotName = string.Format(global::System.Globalization.CultureInfo.CurrentCulture, "{0}.Microsoft.VisualBasic.CompilerServices.ProjectData", random.Next());
                 }
 
-                var slot = global::System.Threading.Thread.GetNamedDataSlot(SyncObject);
+                var slot = global::System.Threading.Thread.GetNamedDataSlot(m_SlotName);
                 var obj = global::Microsoft.VisualBasic.CompilerServices.Conversions.ToGenericParameter<T>(global::System.Threading.Thread.GetData(slot));
                 if (obj == null)
                 {
@@ -33,7 +33,7 @@ internal sealed partial class MyProject
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        private string SyncObject;
+        private string m_SlotName;
 
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
         [global::System.Diagnostics.DebuggerHiddenAttribute()]
@@ -61,7 +61,7 @@ internal sealed partial class MyProject
             [global::System.Diagnostics.DebuggerNonUserCode()]
             set
             {
-                if ((object)value == this.m_frmMain)
+                if (value == this.m_frmMain)
                     return;
                 if (value is not null)
                     throw new global::System.ArgumentException("Property can only be set to Nothing");
@@ -125,7 +125,7 @@ internal sealed partial class MyProject
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
         public override bool Equals(object o)
         {
-            return base.Equals(global::System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(o));
+            return base.Equals(o);
         }
 
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
@@ -155,7 +155,7 @@ internal sealed partial class MyProject
         [global::System.Diagnostics.DebuggerHiddenAttribute()]
         public override bool Equals(object o)
         {
-            return base.Equals(global::System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(o));
+            return base.Equals(o);
         }
 
         [global::System.Diagnostics.DebuggerHiddenAttribute()]

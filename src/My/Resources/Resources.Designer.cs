@@ -15,8 +15,7 @@ internal sealed class Resources
         {
             if (ReferenceEquals(resourceMan, null))
             {
-                global::System.Resources.ResourceManager tempa = new global::System.Resources.ResourceManager("wmTextEditor.Resources", typeof(Resources).Assembly);
-                resourceMan = tempa;
+                resourceMan = new global::System.Resources.ResourceManager("wmTextEditor.Resources", typeof(Resources).Assembly);
             }
             return resourceMan;
         }
