@@ -427,9 +427,6 @@ namespace wmTextEditor
             {
                txtText.Text = "";
                strCurrentFileName = "";
-               // Must follow clearing the text: setting Text to empty raises TextChanged, which
-               // would set the flag to true again.
-               boolMustSave = false;
             }
          }
          else
